@@ -44,6 +44,7 @@ public class MineManager : MonoBehaviour
 		if (CountDownTime >= CountDown)
 		{
 			Fire.SetActive (true);
+			MineBomb ();
 			Messenger<bool>.Broadcast("showGameOver",false);
 			// Deactivating the mine stops further Update calls, so the game-over broadcast goes
 			// out only once.
