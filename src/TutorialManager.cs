@@ -309,17 +309,17 @@ public class TutorialManager : MonoBehaviour
 				gameObject.SetActive (false);
 			}
 			
-			// With level 1 or 2 on step 13, overlay 12 is hidden and the fire button is raised
-			// every frame, overriding the depth of 1 set at step 13's start.
+			// With level 1 or 2 on step 13, overlay 12 is hidden and the fire button is kept
+			// below the grenade overlay every frame, at 3 as Awake sets it.
 			if (TutorialIndex == 13 && UIMenuBase.CurrentSelectLevel == 1)
 			{
 				Tutorials[12].SetActive (false);
-				FireBtn.GetComponent<UISprite>().depth = 53 ;
+				FireBtn.GetComponent<UISprite>().depth = 3 ;
 			}
 			if (TutorialIndex == 13 && UIMenuBase.CurrentSelectLevel == 2)
 			{
 				Tutorials[12].SetActive (false);
-				FireBtn.GetComponent<UISprite>().depth = 53 ;
+				FireBtn.GetComponent<UISprite>().depth = 3 ;
 			}
 		}
 		

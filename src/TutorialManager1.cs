@@ -105,9 +105,7 @@ public class TutorialManager1 : MonoBehaviour
 				if(TutorialIndex == 0 &&  Data.descCount <1 && UIMapSelect._instance.MapUI.activeSelf) // 判断教程1 
 				{
 				    SelectMode.GetComponent<UISprite>().depth = 11 ;
-				    // Looks up a UISprite on tileLabel, while TutorialManager uses a UILabel
-				    // there.
-				    SelectMode.transform.FindChild("tileLabel").transform.GetComponent<UISprite>().depth = 12 ;
+				    SelectMode.transform.FindChild("tileLabel").transform.GetComponent<UILabel>().depth = 12 ;
 				    Tutorials[TutorialIndex].SetActive (true);
 				}
 				
@@ -257,8 +255,7 @@ public class TutorialManager1 : MonoBehaviour
 			if (TutorialIndex == 13 && UIMenuBase.CurrentSelectLevel == 1)
 			{
 				Tutorials[12].SetActive (false);
-				// Both level checks lower the fire button to 3, the opposite of TutorialManager,
-				// which raises it to 53.
+				// Both level checks lower the fire button to 3, as TutorialManager does.
 				FireBtn.GetComponent<UISprite>().depth = 3 ;
 			}
 			if (TutorialIndex == 13 && UIMenuBase.CurrentSelectLevel == 2)
