@@ -3,7 +3,7 @@
 /// </summary>
 public class Data
 {
-	public static int descCount ;  // how often the tutorial's first description has been shown
+	public static int descCount ;  // the tutorial shows step 0 only while this is below 1
 
 	public static int ShiYongQiang ;  // the gun in use; 9 and 10 are the scoped guns
 
