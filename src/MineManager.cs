@@ -3,7 +3,7 @@ using UnityEngine;
 public class MineManager : MonoBehaviour
 {
 	
-	private float PlayerTime;
+	private float CountDownStartTime;
 	
 	public  int     CountDown;
 	
@@ -25,7 +25,7 @@ public class MineManager : MonoBehaviour
 	void Awake ()
 	{
 		_instance = this;
-		PlayerTime = Time.time ;
+		CountDownStartTime = Time.time ;
 	}
 	
 	void Start ()
@@ -38,7 +38,7 @@ public class MineManager : MonoBehaviour
 	{
 		// Truncated to whole seconds, so the mine fires on the first frame where at least
 		// CountDown seconds have passed since Awake, not at a fractional time.
-		CountDownTime =(int)(Time.time - PlayerTime);
+		CountDownTime =(int)(Time.time - CountDownStartTime);
 		// Timer starts in Awake, not when the player arrives; a CountDown of 0 ends the round on
 		// the first Update.
 		if (CountDownTime >= CountDown)
@@ -105,11 +105,11 @@ public class MineManager : MonoBehaviour
 		
 		for (int i = 0; i< gos.Length; i++)
 		{
-			GameObject prefab=gos[i];
-			float dist = Vector3.Distance(prefab.transform.position,transform.position);
+			GameObject gangster=gos[i];
+			float dist = Vector3.Distance(gangster.transform.position,transform.position);
 			if(dist <= 5.0f)
 			{
-				Vector3 dir=Vector3.Normalize(prefab.transform.position - transform.position);
+				Vector3 dir=Vector3.Normalize(gangster.transform.position - transform.position);
 				// Lift equals the larger horizontal component, so targets are thrown upward as
 				// well as outward.
 				if(Mathf.Abs(dir.z)>Mathf.Abs(dir.x))
@@ -120,12 +120,12 @@ public class MineManager : MonoBehaviour
 				{
 					dir.y=Mathf.Abs(dir.x);
 				}
-				prefab.SendMessage("ApplyDamage",false);	
-				Rigidbody rbc = prefab.AddComponent ("Rigidbody")as Rigidbody;
+				gangster.SendMessage("ApplyDamage",false);	
+				Rigidbody rbc = gangster.AddComponent ("Rigidbody")as Rigidbody;
 				rbc.mass =10;
 				// Force falls off linearly from 5000 at distance 0 to 2500 at the 5-unit edge:
 				// 5000 * (10 - dist) * 0.1.
-				prefab.rigidbody.AddForce(dir*5000*(10.0f-dist)*0.1f);
+				gangster.rigidbody.AddForce(dir*5000*(10.0f-dist)*0.1f);
 			}
 		}
 		
