@@ -79,7 +79,7 @@ public class MineManager : MonoBehaviour
 			{
 				// Defusing reports game over with true, the countdown path sends false.
 				Messenger<bool>.Broadcast("showGameOver",true);
-				gameObject.transform.gameObject.SetActive (false);
+				gameObject.SetActive (false);
 				UIGameIn.instance.MineDesmantle.SetActive (false);
 			}
 		}
